@@ -117,9 +117,9 @@ class Program
 
     static void UpdateTable(int limiteMaximo, int numIntentos, int intentos, ref GlobalData globalData)
     {
-        // Subtraction binds tighter than ^, and ^ is XOR, not a power. For example, with limit
-        // 100, 5 tries, 3 used and difficulty 2: (5-3) XOR 2 = 0, so the score is 100.
-        int playerScore = limiteMaximo + (numIntentos - intentos ^ globalData.dificultad);
+        // The limit plus the tries left to the power of the difficulty. For example, with limit
+        // 100, 5 tries, 3 used and difficulty 2: (5-3)^2 = 4, so the score is 104.
+        int playerScore = limiteMaximo + (int)Math.Pow(numIntentos - intentos, globalData.dificultad);
         //si la liste ne contient rien, on ajoute à la liste.
         if (globalData.scores.Count == 0)
         {
@@ -129,18 +129,18 @@ class Program
         //et on fait le ajout
         else if (globalData.scores.Count == 5)
         {
-            // Min over bools is true only when every entry is true, so a full table takes the new
-            // score only if it is strictly greater than every stored score.
-            if (globalData.scores.Min(s => s.Score < playerScore))
+            // A full table takes the new score only if it is strictly greater than the lowest
+            // stored score.
+            if (globalData.scores.Min(s => s.Score) < playerScore)
             {
                 RegisterScore(playerScore, ref globalData);
             }
         }
         else
         {
-            // With 1 to 4 entries, the new score is added only if it is at least as high as every
-            // stored score.
-            if (globalData.scores.Min(s => s.Score <= playerScore))
+            // With 1 to 4 entries, the new score is added only if it is at least as high as the
+            // lowest stored score.
+            if (globalData.scores.Min(s => s.Score) <= playerScore)
             {
                 RegisterScore(playerScore, ref globalData);
             }

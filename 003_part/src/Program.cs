@@ -1,5 +1,8 @@
 using System.Linq;
 class Program{
+   static void Main(string[] args){
+      Mostrar(args);
+   }
    static void Mostrar(string[] args){
       var q=Enumerable.Range(1,100);
       // Deferred query over 1..100: yields 7, 14, … 98, fourteen values.
