@@ -118,7 +118,7 @@ class Program
     static void UpdateTable(int limiteMaximo, int numIntentos, int intentos, ref GlobalData globalData)
     {
         // The limit plus the tries left to the power of the difficulty. For example, with limit
-        // 100, 5 tries, 3 used and difficulty 2: (5-3)^2 = 4, so the score is 104.
+        // 100, 5 tries, 3 used and difficulty 2: (5-3) squared = 4, so the score is 104.
         int playerScore = limiteMaximo + (int)Math.Pow(numIntentos - intentos, globalData.dificultad);
         //si la liste ne contient rien, on ajoute à la liste.
         if (globalData.scores.Count == 0)
