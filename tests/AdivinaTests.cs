@@ -2,13 +2,18 @@ using System.Text.Json;
 using AdivinaElNumero;
 
 // Plays 002 as a process in a folder of its own, with limit 1 so that the hidden number is 0 or 1.
-public class AdivinaTests
+public class AdivinaTests : IDisposable
 {
     readonly string carpeta = Directory.CreateTempSubdirectory().FullName;
+    string Archivo => Path.Combine(carpeta, "scores.json");
+
+    public void Dispose() => Directory.Delete(carpeta, true);
+
+    Proceso Abrir() => new Proceso("002_AdivinaElNumero", carpeta);
 
     Proceso Empezar(string dificultad)
     {
-        var juego = new Proceso("002_AdivinaElNumero", carpeta);
+        var juego = Abrir();
         Assert.NotNull(juego.Hasta("Introducir el límite"));
         juego.Escribir("1", dificultad);
         return juego;
@@ -54,19 +59,19 @@ public class AdivinaTests
     }
 
     void Tabla(int[] puntos) =>
-        File.WriteAllText(Path.Combine(carpeta, "scores.json"), JsonSerializer.Serialize(
+        File.WriteAllText(Archivo, JsonSerializer.Serialize(
             puntos.Select((p, i) => new PlayerScore { PlayerName = "J" + p, Score = p, Position = i + 1 })));
 
     string Leer() =>
-        string.Join(",", JsonSerializer.Deserialize<List<PlayerScore>>(File.ReadAllText(Path.Combine(carpeta, "scores.json")))
+        string.Join(",", JsonSerializer.Deserialize<List<PlayerScore>>(File.ReadAllText(Archivo))
             .Select(s => s.Position + "-" + s.PlayerName + ":" + s.Score));
 
     [Fact]
     public void A1_TablaAlInicioPorPosicion()
     {
-        File.WriteAllText(Path.Combine(carpeta, "scores.json"),
+        File.WriteAllText(Archivo,
             "[{\"PlayerName\":\"Bea\",\"Score\":10,\"Position\":2},{\"PlayerName\":\"Ana\",\"Score\":30,\"Position\":1}]");
-        using var juego = new Proceso("002_AdivinaElNumero", carpeta);
+        using var juego = Abrir();
         juego.Hasta("Introducir el límite");
         juego.Escribir("q");
         juego.Fin();
@@ -81,8 +86,8 @@ public class AdivinaTests
     public void A1_SinTablaEmpiezaVacia(string contenido)
     {
         if (contenido != null)
-            File.WriteAllText(Path.Combine(carpeta, "scores.json"), contenido);
-        using var juego = new Proceso("002_AdivinaElNumero", carpeta);
+            File.WriteAllText(Archivo, contenido);
+        using var juego = Abrir();
 
         Assert.StartsWith("Introducir el límite", juego.Hasta(""));
         juego.Escribir("q");
@@ -92,7 +97,7 @@ public class AdivinaTests
     [Fact]
     public void A2_LimiteRepiteHastaUnNumeroPositivo()
     {
-        using var juego = new Proceso("002_AdivinaElNumero", carpeta);
+        using var juego = Abrir();
         juego.Escribir("0", "-3", "abc", "1", "3");
         juego.Hasta("Elegir el nivel");
         Assert.Equal(4, juego.Lineas.Count(l => l.StartsWith("Introducir el límite")));
@@ -134,7 +139,7 @@ public class AdivinaTests
     [Fact]
     public void A5_QTerminaEnAmbasPreguntas()
     {
-        using (var juego = new Proceso("002_AdivinaElNumero", carpeta))
+        using (var juego = Abrir())
         {
             juego.Escribir("q");
             Assert.Equal(0, juego.Fin());
