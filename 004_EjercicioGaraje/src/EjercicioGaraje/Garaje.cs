@@ -1,5 +1,4 @@
 using System;
-using EjercicioGaraje;
 namespace EjercicioGaraje
 {
     public class Garaje
